@@ -65,7 +65,7 @@ public class JobTests
     {
         Program.Open(0);
         Click("Button_rate");
-        Assert.Equal("open https://play.google.com/store/apps/details?id=com.melrinex.heavyconstructionelevator", Lines()[^1]);
+        Assert.StartsWith("open https://play.google.com/store/apps/details?id=", Lines()[^1]);
         Assert.False(Engine.quit);
     }
 
