@@ -20,7 +20,7 @@ public class iTween : MonoBehaviour
     public static Hashtable Hash(params object[] pairs)
     {
         Hashtable table = new Hashtable(StringComparer.OrdinalIgnoreCase);
-        for (int i = 0; i + 1 < pairs.Length; i += 2)
+        for (int i = 0; i < pairs.Length; i += 2)
         {
             table[pairs[i]] = pairs[i + 1];
         }

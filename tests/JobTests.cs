@@ -31,6 +31,14 @@ public class JobTests
     }
 
     /// <summary>
+    /// The horn screen's background and vehicle sprites.
+    /// </summary>
+    static (string, string) Scene()
+    {
+        return (SpriteOf("Background"), SpriteOf("SimulatorObject"));
+    }
+
+    /// <summary>
     /// Presses and releases the button, which is grey while held and white after.
     /// </summary>
     static void Click(string button)
@@ -90,16 +98,16 @@ public class JobTests
         Program.Open(1);
         GameObject vehicle = GameObject.Find("SimulatorObject");
         Click("ArrowLeft");
-        Assert.Equal(("backsim2", "sim_3"), (SpriteOf("Background"), SpriteOf("SimulatorObject")));
+        Assert.Equal(("backsim2", "sim_3"), Scene());
         Program.Command("down ArrowRight");
-        Assert.Equal(("backsim0", "sim_0"), (SpriteOf("Background"), SpriteOf("SimulatorObject")));
+        Assert.Equal(("backsim0", "sim_0"), Scene());
         Program.Command("down ArrowRight");
-        Assert.Equal(("backsim1", "sim_1"), (SpriteOf("Background"), SpriteOf("SimulatorObject")));
+        Assert.Equal(("backsim1", "sim_1"), Scene());
         Program.Command("down ArrowRight");
         Assert.Equal("sim_2", SpriteOf("Background"));
         Assert.False(vehicle.activeSelf);
         Program.Command("down ArrowLeft");
-        Assert.Equal(("backsim1", "sim_1"), (SpriteOf("Background"), SpriteOf("SimulatorObject")));
+        Assert.Equal(("backsim1", "sim_1"), Scene());
     }
 
     [Fact]
