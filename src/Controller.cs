@@ -113,26 +113,14 @@ public class Controller : MonoBehaviour
                     audio.Play();
                 }
             }
+        }
 
-            if(Input.GetMouseButtonUp(0))
-            {
-                if(hit.collider.gameObject.tag.Equals("Arrow"))
-                {
-                    if(hit.collider.gameObject.name.Equals("ArrowRight"))
-                    {
-                        RenderSpriteReset(rightArrowObj);
-                    }
-
-                    if(hit.collider.gameObject.name.Equals("ArrowLeft"))
-                    {
-                        RenderSpriteReset(leftArrowObj);
-                    }
-                }
-
-                if(hit.collider.tag.Equals("Background"))
-                {   
-                }
-            }
+        // Release restores both arrows, wherever the pointer is now, so the pressed one does not
+        // stay grey.
+        if(Input.GetMouseButtonUp(0))
+        {
+            RenderSpriteReset(rightArrowObj);
+            RenderSpriteReset(leftArrowObj);
         }
 	}
 

@@ -40,8 +40,8 @@ public class GamePlay : MonoBehaviour
     {
         ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             
-        // Uses 3D physics, so the buttons need 3D colliders. Press and release are each tested
-        // against whatever is under the pointer in that frame.
+        // Uses 3D physics, so the buttons need 3D colliders. A press is tested against whatever is
+        // under the pointer in that frame.
         if(Physics.Raycast(ray, out hit))
         {
             if (Input.GetMouseButtonDown(0))
@@ -200,34 +200,16 @@ public class GamePlay : MonoBehaviour
                     }
                 }
             }
-            
-            // Release restores the colour of whichever button is under the pointer now, which may
-            // differ from the one pressed.
-            if(Input.GetMouseButtonUp(0))
-            {
-                if (hit.collider.tag.Equals("Buttons"))
-                {
-                    if (hit.collider.name.Equals("Horn"))
-                    {   
-                        RenderSpriteReset(hornButton); 
-                    }
-                    
-                    if (hit.collider.name.Equals("Break"))
-                    {   
-                        RenderSpriteReset(buttonBreak);
-                    }
-
-                    if(hit.collider.name.Equals("ArrowLeft"))
-                    {
-                        RenderSpriteReset(arrowLeft);
-                    }
-                    
-                    if(hit.collider.name.Equals("ArrowRight"))
-                    {
-                        RenderSpriteReset(arrowRight);
-                    }
-                }
-            }
+        }
+        
+        // Release restores the colour of every button, wherever the pointer is now, so the pressed
+        // one does not stay grey.
+        if(Input.GetMouseButtonUp(0))
+        {
+            RenderSpriteReset(hornButton);
+            RenderSpriteReset(buttonBreak);
+            RenderSpriteReset(arrowLeft);
+            RenderSpriteReset(arrowRight);
         }
 	}
     

@@ -65,6 +65,14 @@ public class MainMenu : MonoBehaviour {
 						}
 				}
 		}
+
+		// Release also restores every button, wherever the pointer is now, so one pressed and then
+		// left does not stay grey.
+		if (Input.GetMouseButtonUp(0)) {
+			RenderSpriteReset(buttonPlay);
+			RenderSpriteReset(buttonExit);
+			RenderSpriteReset(buttonRate);
+		}
 	}
 
 	void RenderSpriteGeter(GameObject go)

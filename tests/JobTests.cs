@@ -75,6 +75,9 @@ public class JobTests
         Click("Button_rate");
         Assert.StartsWith("open https://play.google.com/store/apps/details?id=", Lines()[^1]);
         Assert.False(Engine.quit);
+        Program.Command("down Button_play");
+        Program.Command("up Button_rate");
+        Assert.Equal(Color.white, ColorOf(GameObject.Find("Button_play")));
     }
 
     [Fact]
@@ -108,6 +111,8 @@ public class JobTests
         Assert.False(vehicle.activeSelf);
         Program.Command("down ArrowLeft");
         Assert.Equal(("backsim1", "sim_1"), Scene());
+        Program.Command("up Background");
+        Assert.Equal(Color.white, ColorOf(GameObject.Find("ArrowLeft")));
     }
 
     [Fact]
@@ -156,6 +161,8 @@ public class JobTests
         Program.Command("down ArrowRight");
         Assert.Equal("sim_1", SpriteOf("SimulatorObject"));
         Assert.Equal("audio_1", GameObject.Find("Scripts").GetComponent<AudioSource>().clip.name);
+        Program.Command("up Background");
+        Assert.Equal(Color.white, ColorOf(GameObject.Find("ArrowRight")));
         Assert.Equal(new[] { "level 2", "ArrowLeft", "play audio_3", "ArrowRight", "play audio_0", "ArrowRight", "play audio_1" }, Lines());
     }
 
