@@ -48,25 +48,22 @@ public class MainMenu : MonoBehaviour {
 				{
 						if(hit.collider.name.Equals("Button_play"))
 						{
-									RenderSpriteReset(buttonPlay);
 									Application.LoadLevel(1);
 						}
 						
 						if(hit.collider.name.Equals("Button_exit"))
 						{
-									RenderSpriteReset(buttonExit);
 									Application.Quit();
 						}
 						
 						if(hit.collider.name.Equals("Button_rate"))
 						{
-							RenderSpriteReset(buttonRate);
 							Application.OpenURL("https://play.google.com/store/apps/details?id=com.melrinex.heavyconstructionelevator");
 						}
 				}
 		}
 
-		// Release also restores every button, wherever the pointer is now, so one pressed and then
+		// Release restores every button, wherever the pointer is now, so one pressed and then
 		// left does not stay grey.
 		if (Input.GetMouseButtonUp(0)) {
 			RenderSpriteReset(buttonPlay);
