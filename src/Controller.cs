@@ -53,7 +53,7 @@ public class Controller : MonoBehaviour
                 {
                     if(hit.collider.gameObject.name.Equals("ArrowRight"))
                     {
-                        LogOUt(hit.collider.name);
+                        LogOut(hit.collider.name);
         
                         RenderSpriteGeter(rightArrowObj);
 
@@ -80,7 +80,7 @@ public class Controller : MonoBehaviour
 
                     if(hit.collider.gameObject.name.Equals("ArrowLeft"))
                     {
-                        LogOUt(hit.collider.name);
+                        LogOut(hit.collider.name);
         
                         RenderSpriteGeter(leftArrowObj);
 
@@ -144,7 +144,7 @@ public class Controller : MonoBehaviour
         go.GetComponent<SpriteRenderer>().color = Color.white;
     }
     
-    void LogOUt(string str)
+    void LogOut(string str)
     {
         Debug.Log(str);
     }
