@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of shared/JOBS.md, through the levels and typed commands of the example.
+/// One test for each thing the game does, through the levels and typed commands of the example.
 /// </summary>
 public class JobTests
 {
